@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class TryKillingALimb : MonoBehaviour
+{
+    public AudioSource HitSound;
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Breaks whatever limb touches this hazard.
+    /// </summary>
+    private void OnCollisionEnter2D(Collision2D collision)
+    {
+        RemoveLimb Limb = collision.gameObject.GetComponent<RemoveLimb>();
+        Limb.BreakLimb();
+
+        // Skipping while playing keeps rapid hits from restarting the clip.
+        if (HitSound.isPlaying == false)
+        {
+            HitSound.Play();
+        }
+    }
+}
