@@ -124,24 +124,25 @@ namespace UnityEngine
         {
             hit = default;
             float best = maxDistance;
-            foreach (var g in Host.scene.Where(g => g.live && g.GetComponent<BoxCollider>() != null))
+            foreach (var box in Host.scene.Where(g => g.live).Select(g => g.GetComponent<BoxCollider>()).Where(b => b != null))
             {
                 float near = 0, far = best;
                 for (int i = 0; i < 3; i++)
                 {
-                    float o = ray.origin[i] - g.transform.position[i], d = ray.direction[i], half = g.GetComponent<BoxCollider>().size[i] / 2;
+                    float o = ray.origin[i] - box.transform.position[i], d = ray.direction[i], half = box.size[i] / 2;
                     if (d == 0)
                     {
                         if (Math.Abs(o) > half) far = -1;
                         continue;
                     }
-                    near = Math.Max(near, Math.Min((-half - o) / d, (half - o) / d));
-                    far = Math.Min(far, Math.Max((-half - o) / d, (half - o) / d));
+                    float t1 = (-half - o) / d, t2 = (half - o) / d;
+                    near = Math.Max(near, Math.Min(t1, t2));
+                    far = Math.Min(far, Math.Max(t1, t2));
                 }
                 if (near <= far)
                 {
                     best = near;
-                    hit.transform = g.transform;
+                    hit.transform = box.transform;
                 }
             }
             return hit.transform != null;
