@@ -111,7 +111,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main => Host.scene.Where(g => g.live).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+        public static Camera main => Host.Live<Camera>().FirstOrDefault();
 
         /// <summary>One screen unit is one world unit, the screen's centre at the camera; the ray runs along +z.</summary>
         public Ray ScreenPointToRay(Vector3 point) => new Ray(transform.position + new Vector3(point.x, point.y, 0), new Vector3(0, 0, 1));
@@ -124,7 +124,7 @@ namespace UnityEngine
         {
             hit = default;
             float best = maxDistance;
-            foreach (var box in Host.scene.Where(g => g.live).Select(g => g.GetComponent<BoxCollider>()).Where(b => b != null))
+            foreach (var box in Host.Live<BoxCollider>())
             {
                 float near = 0, far = best;
                 for (int i = 0; i < 3; i++)

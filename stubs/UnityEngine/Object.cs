@@ -127,6 +127,9 @@ namespace UnityEngine
         /// <summary>Presses a key or button for the next frame.</summary>
         public static void Press(string name) => Input.pressed.Add(name);
 
+        /// <summary>The components of that type on the active objects of the scene.</summary>
+        internal static IEnumerable<T> Live<T>() => scene.Where(g => g.live).Select(g => g.GetComponent<T>()).Where(c => c != null);
+
         internal static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, Members)?.Invoke(target, args);
 
