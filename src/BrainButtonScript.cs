@@ -18,7 +18,7 @@ public class BrainButtonScript : MonoBehaviour
     private AudioClip squish3;
     [SerializeField]
     private AudioClip squish4;
-    AudioClip[] auido;
+    AudioClip[] squishes;
 
     AudioSource audioSource;
 
@@ -41,7 +41,7 @@ public class BrainButtonScript : MonoBehaviour
             {
                 return;
             }
-        auido = new AudioClip[] { squish1, squish2, squish3, squish4 };
+        squishes = new AudioClip[] { squish1, squish2, squish3, squish4 };
 
         audioSource = this.gameObject.GetComponent<AudioSource>();
     }
@@ -62,7 +62,7 @@ public class BrainButtonScript : MonoBehaviour
         }
         // Integer Random.Range excludes the upper bound, giving 0 to 3 for the four clips.
         int rand = Random.Range(0, 4);
-        audioSource.clip = auido[rand];
+        audioSource.clip = squishes[rand];
         audioSource.Play();
         this.gameObject.GetComponent<SpriteRenderer>().color = Color.red;
         StartCoroutine("waitHalfSecond");
@@ -85,7 +85,7 @@ public class BrainButtonScript : MonoBehaviour
             return;
         }
         int rand = Random.Range(0, 4);
-        audioSource.clip = auido[rand];
+        audioSource.clip = squishes[rand];
         audioSource.Play();
         this.gameObject.GetComponent<SpriteRenderer>().color = Color.green;
         StartCoroutine("waitHalfSecond");
