@@ -42,14 +42,14 @@ public class Heilautus : MonoBehaviour
         }
         else
         {
-            JointMotor2D x = Joint.motor;
+            JointMotor2D motor = Joint.motor;
 
             // Forces the speed non-negative: -100 becomes 100, while a positive speed is kept.
-            if (x.motorSpeed < 0)
+            if (motor.motorSpeed < 0)
             {
-                x.motorSpeed = MotorSwitch * Joint.motor.motorSpeed;
+                motor.motorSpeed = MotorSwitch * Joint.motor.motorSpeed;
             }
-            Joint.motor = x;
+            Joint.motor = motor;
             Joint.useMotor = true;
 
         }
@@ -70,14 +70,14 @@ public class Heilautus : MonoBehaviour
 
         }else
         {
-            JointMotor2D x = Joint.motor;
+            JointMotor2D motor = Joint.motor;
 
             // Mirror of UseJoint: forces the speed negative, so 100 becomes -100.
-            if (x.motorSpeed > 0)
+            if (motor.motorSpeed > 0)
             {
-                x.motorSpeed = MotorSwitch * Joint.motor.motorSpeed;
+                motor.motorSpeed = MotorSwitch * Joint.motor.motorSpeed;
             }
-            Joint.motor = x;
+            Joint.motor = motor;
             Joint.useMotor = true;
 
         }
