@@ -70,9 +70,7 @@ public class BrainButtonScript : MonoBehaviour
        
 
         // bodyPart must match a scene object's name exactly, and that object needs a Heilautus.
-        GameObject x = GameObject.Find(bodyPart);
-
-        x.GetComponent<Heilautus>().UseJoint();
+        GameObject.Find(bodyPart).GetComponent<Heilautus>().UseJoint();
         
     }
     /// <summary>
@@ -90,8 +88,6 @@ public class BrainButtonScript : MonoBehaviour
         this.gameObject.GetComponent<SpriteRenderer>().color = Color.green;
         StartCoroutine("waitHalfSecond");
 
-        GameObject x = GameObject.Find(bodyPart);
-
-        x.GetComponent<Heilautus>().UseJoint2();
+        GameObject.Find(bodyPart).GetComponent<Heilautus>().UseJoint2();
     }
 }

@@ -18,8 +18,7 @@ public class TryKillingALimb : MonoBehaviour
     /// </summary>
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        RemoveLimb Limb = collision.gameObject.GetComponent<RemoveLimb>();
-        Limb.BreakLimb();
+        collision.gameObject.GetComponent<RemoveLimb>().BreakLimb();
 
         // Skipping while playing keeps rapid hits from restarting the clip.
         if (HitSound.isPlaying == false)
