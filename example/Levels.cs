@@ -21,6 +21,7 @@ public static class Levels
         var torso2 = Part("Torso2", 0, -1);
         torso2.AddComponent<SpringJoint2D>();
         torso2.AddComponent<RelativeJoint2D>();
+        torso2.AddComponent<Heilautus>();
         Part("Head", 0, 1).AddComponent<HingeJoint2D>();
         var arm = Part("Arm", 1, 0);
         arm.AddComponent<HingeJoint2D>().motor = new JointMotor2D { motorSpeed = -100 };
@@ -36,6 +37,7 @@ public static class Levels
         var fart = Region("Torso", new Color(1, 0.8f, 0.8f, 1), -1).AddComponent<FartSoundScript>();
         Host.Set(fart, "Farter", Prefab("Fart"));
         Host.Set(fart, "Farter2", Prefab("Fart2"));
+        Region("Torso2", new Color(1, 0.9f, 0.8f, 1), 0);
         arm.GetComponent<RemoveLimb>().BrainPart = Region("Arm", new Color(0.8f, 0.8f, 1, 1), 1).GetComponent<BrainButtonScript>();
 
         var hazard = Place("Saw", 5, 0);

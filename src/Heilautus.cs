@@ -40,7 +40,8 @@ public class Heilautus : MonoBehaviour
             // rotation.
             this.GetComponent<Rigidbody2D>().AddRelativeForce(new Vector2(0, 20f), ForceMode2D.Impulse);
         }
-        else
+        // Torso2 has no hinge, so like UseJoint2 it takes no action.
+        else if (this.gameObject.name != "Torso2")
         {
             JointMotor2D motor = Joint.motor;
 
