@@ -18,7 +18,12 @@ public class TryKillingALimb : MonoBehaviour
     /// </summary>
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        collision.gameObject.GetComponent<RemoveLimb>().BreakLimb();
+        // Ground and other things without a RemoveLimb only sound the hit.
+        RemoveLimb limb = collision.gameObject.GetComponent<RemoveLimb>();
+        if (limb != null)
+        {
+            limb.BreakLimb();
+        }
 
         // Skipping while playing keeps rapid hits from restarting the clip.
         if (HitSound.isPlaying == false)
