@@ -52,7 +52,11 @@ public class BrainButtonScript : MonoBehaviour
     IEnumerator waitHalfSecond()
     {
         yield return new WaitForSeconds(0.5f);
-        GetComponent<SpriteRenderer>().color = brainColor;
+        // A region shut down meanwhile stays black.
+        if (!Shut)
+        {
+            GetComponent<SpriteRenderer>().color = brainColor;
+        }
     }
     public void DoOnClick()
     {
