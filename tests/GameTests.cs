@@ -66,6 +66,9 @@ public class GameTests
         Levels.Click("Fire1", Find("Torso Brain"));
         Assert.Equal(-20, body.velocity.x, 3);
         Assert.Equal(0, body.velocity.y, 3);
+
+        Levels.Click("Fire1", Find("Torso2 Brain"));
+        Assert.Equal(Color.red, RegionColor("Torso2 Brain"));
     }
 
     [Fact]
@@ -86,6 +89,8 @@ public class GameTests
     public void TheHazardTearsOffALimbAndShutsItsRegion()
     {
         Load("Level 1");
+        Touch("Saw", "Goal");
+        Assert.True(Find("Saw").GetComponent<AudioSource>().isPlaying);
         Touch("Saw", "Arm");
         Assert.Equal(Color.black, RegionColor("Arm Brain"));
         Assert.False(Hinge.enabled);
