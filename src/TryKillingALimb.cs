@@ -19,10 +19,10 @@ public class TryKillingALimb : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D collision)
     {
         // Ground and other things without a RemoveLimb only sound the hit.
-        RemoveLimb limb = collision.gameObject.GetComponent<RemoveLimb>();
-        if (limb != null)
+        RemoveLimb Limb = collision.gameObject.GetComponent<RemoveLimb>();
+        if (Limb != null)
         {
-            limb.BreakLimb();
+            Limb.BreakLimb();
         }
 
         // Skipping while playing keeps rapid hits from restarting the clip.
